@@ -19,7 +19,7 @@ namespace ralteVan
     /// </summary>
     public override void EditOptions(IWin32Window dialogOwner)
     {
-      mailserver m = new mailserver();
+      using mailserver m = new mailserver();
       m.ShowDialog(dialogOwner);
     }
 

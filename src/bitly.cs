@@ -30,13 +30,13 @@ namespace ralteVan
         public String shortenUrl( String LongUrl )
         {
             String _shortUrl = String.Empty;
-            WebClient client = new WebClient();
+            using WebClient client = new WebClient();
             client.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.0)");
             try
             {
-                System.IO.Stream stream = client.OpenRead(string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                using System.IO.Stream stream = client.OpenRead(string.Format(System.Globalization.CultureInfo.InvariantCulture,
                                                                         bitlyAPIUrl, LongUrl, userName, apiKey));
-                XmlReader response = XmlReader.Create(stream);
+                using XmlReader response = XmlReader.Create(stream);
                 XmlDocument doc = new XmlDocument();
                 doc.Load(response);
                 _shortUrl = doc.GetElementsByTagName("shortUrl").Item(0).InnerText;

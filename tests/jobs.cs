@@ -51,7 +51,6 @@ public class jobs
     Assert.Equal(new[] { "a@example.com", "b@example.com" }, mail.ToAddresses.Select(a => a.Address));
     Assert.Equal("Hello", mail.Subject);
     Assert.Matches("(?s)text/html.*<p>Hi</p>", mail.Data);
-    answer(false, fill("OK", ""));
   }
 
   [Fact]
