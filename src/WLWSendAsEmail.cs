@@ -23,7 +23,7 @@ namespace ralteVan
       m.ShowDialog(dialogOwner);
     }
 
-    public override void OnPostPublish(System.Windows.Forms.IWin32Window dialogOwner, IProperties properties, IPublishingContext publishingContext, bool publish)
+    public override void OnPostPublish(IWin32Window dialogOwner, IProperties properties, IPublishingContext publishingContext, bool publish)
     {
       // An empty MailServer means no server is configured yet, so settings are asked for first.
       if (Settings.Default.MailServer.Length == 0)
