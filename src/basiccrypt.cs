@@ -10,7 +10,7 @@ namespace ralteVan
             string encoded = "";
             while ( text.Length > 0 )
             {
-                hexChar = Conversion.Hex((int)Strings.Asc(text.Substring(0, 1).ToString()));
+                hexChar = Conversion.Hex(Strings.Asc(text.Substring(0, 1)));
                 text = text.Substring(1, text.Length - 1);  
                 encoded += hexChar;
             }
