@@ -29,7 +29,7 @@ namespace ralteVan
         #endregion
         public String shortenUrl( String LongUrl )
         {
-            String _shortUrl = String.Empty;
+            String shortUrl = String.Empty;
             using WebClient client = new WebClient();
             client.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.0)");
             try
@@ -39,9 +39,8 @@ namespace ralteVan
                 using XmlReader response = XmlReader.Create(stream);
                 XmlDocument doc = new XmlDocument();
                 doc.Load(response);
-                _shortUrl = doc.GetElementsByTagName("shortUrl").Item(0).InnerText;
+                shortUrl = doc.GetElementsByTagName("shortUrl").Item(0).InnerText;
                 stream.Close();
-                doc = null;
                 response.Close();
             }
             catch (WebException webEx)
@@ -54,7 +53,7 @@ namespace ralteVan
                 throw ex;
             }
 
-            return _shortUrl;
+            return shortUrl;
         }
     }
 }
