@@ -35,7 +35,7 @@ namespace ralteVan
             try
             {
                 using System.IO.Stream stream = client.OpenRead(string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                                                                        bitlyAPIUrl, LongUrl, userName, apiKey));
+                                                                              bitlyAPIUrl, LongUrl, userName, apiKey));
                 using XmlReader response = XmlReader.Create(stream);
                 XmlDocument doc = new XmlDocument();
                 doc.Load(response);
